@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns this object to face the nearest object tagged "Enemy" found at start.
+/// </summary>
+public class LookEnemy : MonoBehaviour
+{
+		public Transform[] Enemies;
+		GameObject[] temp;
+		float rotationSpeed;
+		Vector3 directionToTarget;
+		// Use this for initialization
+		void Start ()
+		{
+				rotationSpeed = 100;
+				// Enemies is filled once; enemies spawned later are never targeted, and destroyed
+				// ones stay in the array.
+				Enemies = new Transform[GameObject.FindGameObjectsWithTag ("Enemy").Length];
+				for (int i = 0; i < GameObject.FindGameObjectsWithTag ("Enemy").Length; i++) {
+						temp = GameObject.FindGameObjectsWithTag ("Enemy");
+						Enemies [i] = temp [i].transform;
+
+				}
+		}
+	
+		// Update is called once per frame
+		void Update ()
+		{
+				// Returns null when there are no enemies.
+				Transform closestEnemy = GetClosestEnemy (Enemies, transform);
+				transform.LookAt (closestEnemy);
+				// directionToTarget is left from the last enemy checked in the loop, not
+				// necessarily the closest one, and this overrides the LookAt above.
+				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (directionToTarget), (rotationSpeed * Time.deltaTime) * 8);
+
+		}
+
+		/// <summary>
+		/// Squared distances avoid a square root per enemy and keep the same order; distances 3 and
+		/// 4 compare as 9 and 16.
+		/// </summary>
+		Transform GetClosestEnemy (Transform[] enemies, Transform fromThis)
+		{
+				Transform bestTarget = null;
+				float closestDistanceSqr = Mathf.Infinity;
+				Vector3 currentPosition = fromThis.position;
+				foreach (Transform potentialTarget in enemies) {
+						// This writes the field, so it ends up holding the direction to the last
+						// enemy in the array.
+						directionToTarget = potentialTarget.position - currentPosition;
+						float dSqrToTarget = directionToTarget.sqrMagnitude;
+						if (dSqrToTarget < closestDistanceSqr) {
+								closestDistanceSqr = dSqrToTarget;
+								bestTarget = potentialTarget;
+						}
+				}
+				return bestTarget;
+		}
+}
