@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// The level 3 task zone: done once the player walks in, and only then can level 3 be won.
+/// </summary>
+public class TaskPrefrm : MonoBehaviour
+{
+	[HideInInspector]
+	public bool taskdon;
+
+	public static TaskPrefrm instance;
+
+	void Start ()
+	{
+		instance = this;
+		taskdon = false;
+	}
+
+	private void OnTriggerEnter (Collider other)
+	{
+		if (other.transform.tag == "Player")
+		{
+			taskdon = true;
+		}
+	}
+}
