@@ -163,6 +163,12 @@ public class GamePlayManagar : MonoBehaviour
 		Boxexplosion_Counter = 0;
 		Turretexplosion_Counter = 0;
 		AmmoBox_Counter = 0;
+		// Saved objective progress starts at 0 for each mission, so nothing carries over from the
+		// last one.
+		foreach (string key in new string[] { "cam_explosion", "explosion", "turret_explosion", "AmmoBox", "BackPack", "Bottle", "conserv", "Jerry", "Mag", "medkit", "pulser", "Silencer", "PPH_V1" })
+		{
+			PlayerPrefs.SetInt (key, 0);
+		}
 
 
 

@@ -25,9 +25,8 @@ public class ImageMove : MonoBehaviour {
         if (PlayerPrefs.GetString("NextImage") == "true")
         {
             Tempnumber++;
-            // Tempnumber can reach 15, but only indices 0 to 14 are filled, so 15 would be out of
-            // range.
-            if (Tempnumber > 15)
+            // Only pictures 0 to 14 exist, so after the last one it wraps to the first.
+            if (Tempnumber > 14)
             {
                 Tempnumber = 0;
             }

@@ -29,9 +29,7 @@ public class LookEnemy : MonoBehaviour
 				// Returns null when there are no enemies.
 				Transform closestEnemy = GetClosestEnemy (Enemies, transform);
 				transform.LookAt (closestEnemy);
-				// directionToTarget is left from the last enemy checked in the loop, not
-				// necessarily the closest one, and this overrides the LookAt above.
-				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (directionToTarget), (rotationSpeed * Time.deltaTime) * 8);
+				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (closestEnemy.position - transform.position), (rotationSpeed * Time.deltaTime) * 8);
 
 		}
 
@@ -45,8 +43,6 @@ public class LookEnemy : MonoBehaviour
 				float closestDistanceSqr = Mathf.Infinity;
 				Vector3 currentPosition = fromThis.position;
 				foreach (Transform potentialTarget in enemies) {
-						// This writes the field, so it ends up holding the direction to the last
-						// enemy in the array.
 						directionToTarget = potentialTarget.position - currentPosition;
 						float dSqrToTarget = directionToTarget.sqrMagnitude;
 						if (dSqrToTarget < closestDistanceSqr) {
