@@ -49,7 +49,7 @@ public class Driver
 			Engine.Wait (seconds);
 		else if (words.Length == 3 && words [0] == "enter")
 			Send (words [1], "OnTriggerEnter", Find (words [2])?.GetComponent<Collider> ());
-		else if (words.Length == 2 || words.Length == 3)
+		else if ((words.Length == 2 || words.Length == 3) && words [0] != "wait")
 			Send (words [0], words [1], words.Length == 3 ? words [2] : null);
 		else if (words.Length > 0)
 			Debug.Log ("commands: <object> <method> [argument], enter <trigger> <object>, wait <seconds>");
