@@ -3,6 +3,8 @@
 //   <object> <method> [argument]   sends the message to the object, as a button's OnClick would
 //   enter <trigger> <object>        the object's collider enters the trigger
 //   wait <seconds>                  that much game time passes
+//   move <object> <x> <y> <z>       the object, with what it carries, is put there at once
+//   look <object>                   prints where it is, which way it faces and what is on in it
 // After each command it prints what the screen would show: each object shown or hidden, each
 // text and picture that changed, and the lines logged. It ends at the end of its input, or on quit.
 using System;
@@ -45,27 +47,102 @@ public class Driver
 	public List<string> Run (string line)
 	{
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 2 && words [0] == "wait" && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
-			Engine.Wait (seconds);
+		var numbers = words.Select (w => float.TryParse (w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN).ToArray ();
+		string view = null;
+		if (words.Length == 2 && words [0] == "wait" && !float.IsNaN (numbers [1]))
+			Engine.Wait (numbers [1]);
+		else if (words.Length == 5 && words [0] == "move" && !numbers.Skip (2).Any (float.IsNaN))
+			Move (words [1], new Vector3 (numbers [2], numbers [3], numbers [4]));
+		else if (words.Length == 2 && words [0] == "look")
+			view = Look (words [1]);
 		else if (words.Length == 3 && words [0] == "enter")
-			Send (words [1], "OnTriggerEnter", Find (words [2])?.GetComponent<Collider> ());
-		else if ((words.Length == 2 || words.Length == 3) && words [0] != "wait")
+			Enter (words [1], words [2]);
+		else if ((words.Length == 2 || words.Length == 3) && !new[] { "wait", "move", "look", "enter" }.Contains (words [0]))
 			Send (words [0], words [1], words.Length == 3 ? words [2] : null);
 		else if (words.Length > 0)
-			Debug.Log ("commands: <object> <method> [argument], enter <trigger> <object>, wait <seconds>");
-		return Settle ();
+			Debug.Log ("commands: <object> <method> [argument], enter <trigger> <object>, wait <seconds>, move <object> <x> <y> <z>, look <object>");
+		var lines = Settle ();
+		if (view != null)
+			lines.Insert (0, view);
+		return lines;
 	}
 
 	public static GameObject Find (string name) => Engine.objects.FirstOrDefault (o => o.name == name);
 
+	static GameObject Present (string name)
+	{
+		var found = Find (name);
+		if (found == null)
+			Debug.Log (name + " is not in the scene");
+		return found;
+	}
+
 	static void Send (string target, string method, object argument)
 	{
-		var found = Find (target);
-		if (found == null || !found.activeInHierarchy)
-			Debug.Log (target + (found == null ? " is not in the scene" : " is hidden: it gets no message"));
-		else
-			found.SendMessage (method, argument);
+		var found = Present (target);
+		if (found != null && !found.activeInHierarchy)
+			Debug.Log (target + " is hidden: it gets no message");
+		else if (found != null)
+		{
+			try
+			{
+				found.SendMessage (method, argument);
+			}
+			catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException)
+			{
+				Debug.Log (method + " can't take " + argument + ": " + e.Message);
+			}
+		}
 		Engine.Frame ();
+	}
+
+	static void Enter (string trigger, string name)
+	{
+		var found = Present (name);
+		if (found != null && found.GetComponent<Collider> () == null)
+			Debug.Log (name + " has no collider");
+		else if (found != null)
+			Send (trigger, "OnTriggerEnter", found.GetComponent<Collider> ());
+	}
+
+	/// <summary>Children go along, as they would with their parent in Unity.</summary>
+	static void Move (string name, Vector3 position)
+	{
+		var found = Present (name);
+		if (found != null)
+			Shift (found.transform, position - found.transform.position);
+	}
+
+	static void Shift (Transform transform, Vector3 by)
+	{
+		transform.position += by;
+		for (int i = 0; i < transform.childCount; i++)
+			Shift (transform.GetChild (i), by);
+	}
+
+	static string Look (string name)
+	{
+		var found = Present (name);
+		if (found == null)
+			return null;
+		var p = found.transform.position;
+		var parts = new List<string> {
+			string.Format (CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##}) facing {4:0.#}°", name, p.x, p.y, p.z, found.transform.eulerAngles.y),
+			found.activeSelf ? (found.activeInHierarchy ? "shown" : "shown in a hidden parent") : "hidden" };
+		foreach (var behaviour in found.GetComponents<Behaviour> ())
+		{
+			string part = behaviour.GetType ().Name + (behaviour.enabled ? " on" : " off");
+			if (behaviour is Animator animator)
+				part += ", state " + (animator.stateName == "" ? "none" : animator.stateName);
+			else if (behaviour is Toggle toggle)
+				part += toggle.isOn ? ", ticked" : ", not ticked";
+			else if (behaviour is Button button)
+				part += button.interactable ? ", interactable" : ", not interactable";
+			else if (behaviour is playercontroller player)
+				part += string.Format (CultureInfo.InvariantCulture, ", health {0:0.##}", player.Health);
+			parts.Add (part);
+		}
+		return string.Join ("; ", parts);
 	}
 
 	/// <summary>On a new scene the changes are counted from the scene as built, before its first frame.</summary>

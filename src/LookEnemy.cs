@@ -14,7 +14,7 @@ public class LookEnemy : MonoBehaviour
 		{
 				rotationSpeed = 100;
 				// Enemies is filled once; enemies spawned later are never targeted, and destroyed
-				// ones stay in the array.
+				// ones are skipped.
 				Enemies = new Transform[GameObject.FindGameObjectsWithTag ("Enemy").Length];
 				for (int i = 0; i < GameObject.FindGameObjectsWithTag ("Enemy").Length; i++) {
 						temp = GameObject.FindGameObjectsWithTag ("Enemy");
@@ -26,8 +26,10 @@ public class LookEnemy : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{
-				// Returns null when there are no enemies.
+				// Returns null when no enemy is left.
 				Transform closestEnemy = GetClosestEnemy (Enemies, transform);
+				if (closestEnemy == null)
+						return;
 				transform.LookAt (closestEnemy);
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (closestEnemy.position - transform.position), (rotationSpeed * Time.deltaTime) * 8);
 
@@ -43,6 +45,8 @@ public class LookEnemy : MonoBehaviour
 				float closestDistanceSqr = Mathf.Infinity;
 				Vector3 currentPosition = fromThis.position;
 				foreach (Transform potentialTarget in enemies) {
+						if (potentialTarget == null)
+								continue;
 						directionToTarget = potentialTarget.position - currentPosition;
 						float dSqrToTarget = directionToTarget.sqrMagnitude;
 						if (dSqrToTarget < closestDistanceSqr) {

@@ -1,10 +1,9 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class WorldTests : Play
 {
-	static void Place (string name, float x, float z) => Find (name).transform.position = new Vector3 (x, 0, z);
-
 	[Fact]
 	public void EnemyPatrolsFarOffAndRunsWhenThePlayerIsNear ()
 	{
@@ -13,8 +12,7 @@ public class WorldTests : Play
 		Run ("wait 1");
 		Assert.Equal ("Walk", State ("Enemy1"));
 		Assert.InRange (Vector3.Distance (start, Find ("Enemy1").transform.position), 0.5f, 0.8f);
-		Place ("Player", 30, 18);
-		Run ("wait 0.5");
+		Run ("move Player 30 0 18", "wait 0.5");
 		Assert.Equal ("Run", State ("Enemy1"));
 	}
 
@@ -39,12 +37,10 @@ public class WorldTests : Play
 		KillEnemies ();
 		Run ("wait 1");
 		Assert.InRange (Find ("Turret1").transform.eulerAngles.y, 89, 91);
-		Place ("Player", 20, 20);
 		float yaw = Find ("Turret1").transform.eulerAngles.y;
-		Run ("wait 0.5");
+		Run ("move Player 20 0 20", "wait 0.5");
 		Assert.InRange (Find ("Turret1").transform.eulerAngles.y - yaw, 39, 41);
-		Place ("Player", -12, 0);
-		Run ("wait 1");
+		Run ("move Player -12 0 0", "wait 1");
 		Assert.True (Shown ("Turret"));
 		Assert.True (Health < 100);
 		var aim = Find ("Turret2").transform;
@@ -152,12 +148,29 @@ public class WorldTests : Play
 	}
 
 	[Fact]
-	public void AimFacesTheNearestEnemy ()
+	public void AimFacesTheNearestEnemyStillInTheScene ()
 	{
 		Mission (1);
-		Place ("Enemy1", 6, 0);
-		Run ("wait 0.1");
+		Run ("move Enemy1 6 0 0", "move Enemy2 -12 0 0", "wait 0.1");
 		Assert.InRange (Find ("PlayerAim").transform.eulerAngles.y, 89, 91);
+		Run ("Enemy1 TakeDamage_Enemy 100", "wait 2.1");
+		Assert.InRange (Find ("PlayerAim").transform.eulerAngles.y, 269, 271);
+		Run ("Enemy2 TakeDamage_Enemy 100", "wait 2.1", "look PlayerAim");
+		Assert.StartsWith ("PlayerAim at (0, 1.5, 0) facing 270°; shown; LookEnemy on", output.Last ());
+		Assert.Equal (0, Logged ("Exception"));
+	}
+
+	[Fact]
+	public void SlipsAreLoggedAndThePlayGoesOn ()
+	{
+		Start ();
+		Run ("MainMenu LeveSelection_Function x");
+		Assert.Equal (1, Logged ("LeveSelection_Function can't take x"));
+		Mission (1);
+		Run ("Enemy1 TakeDamage_Enemy 100", "wait 2", "enter Door Enemy1", "enter Door Turret1", "enter Door Player");
+		Assert.Equal (1, Logged ("Enemy1 is not in the scene"));
+		Assert.Equal (1, Logged ("Turret1 has no collider"));
+		Assert.False (Shown ("Door"));
 	}
 
 	[Fact]

@@ -88,6 +88,9 @@ namespace UnityEngine
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 		string state = "";
 
+		/// <summary>The current state's name, or "" when there is none: for the start program.</summary>
+		public string stateName => bools.GetValueOrDefault (state) ? state : "";
+
 		public void SetBool (string name, bool value)
 		{
 			bools [name] = value;
@@ -95,7 +98,7 @@ namespace UnityEngine
 				state = name;
 		}
 
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layerIndex) => new AnimatorStateInfo (bools.GetValueOrDefault (state) ? state : "");
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layerIndex) => new AnimatorStateInfo (stateName);
 	}
 
 	public struct AnimatorStateInfo
@@ -136,7 +139,7 @@ namespace UnityEngine
 	/// <summary>Kept in a file, so that progress survives a restart.</summary>
 	public static class PlayerPrefs
 	{
-		static string file = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "commando", "PlayerPrefs.txt");
+		static string file = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "commando", "PlayerPrefs.txt");
 		static Dictionary<string, string> values;
 
 		public static string path
