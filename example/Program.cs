@@ -99,10 +99,11 @@ public class Driver
 	static void Enter (string trigger, string name)
 	{
 		var found = Present (name);
-		if (found != null && found.GetComponent<Collider> () == null)
-			Debug.Log (name + " has no collider");
+		var collider = found?.GetComponent<Collider> ();
+		if (collider != null)
+			Send (trigger, "OnTriggerEnter", collider);
 		else if (found != null)
-			Send (trigger, "OnTriggerEnter", found.GetComponent<Collider> ());
+			Debug.Log (name + " has no collider");
 	}
 
 	/// <summary>Children go along, as they would with their parent in Unity.</summary>

@@ -48,8 +48,7 @@ public abstract class Play
 	protected static string Text (string name) => Find (name).GetComponent<Text> ().text;
 	protected static string Picture (string name) => Find (name).GetComponent<Image> ().sprite?.name;
 	protected static float Health => playercontroller.instance.Health;
-	protected static string State (string name) => new[] { "Idle", "Walk", "Run", "Cover", "Attack", "Death" }
-		.FirstOrDefault (s => Find (name).GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName (s));
+	protected static string State (string name) => Find (name).GetComponent<Animator> ().stateName;
 	protected int Logged (string text) => output.Count (l => l.Contains (text));
 	protected bool Won => Shown ("GamePOP") && Picture ("GamePOP_Screen") == "GameComplete";
 }
