@@ -89,7 +89,7 @@ public static class Scenes
 		turret.transform.position = new Vector3 (-20, 0, 0);
 		turret.LookingPlayer = 25;
 		turret.AttackDistance = 10;
-		turret.Player_Healthnum = 0.05f;
+		turret.Player_Healthnum = 3.2f;
 		turret.rotationSpeed = 2;
 		turret.Fire_heigh = 1;
 		turret.targetEyeHeight = 1.5f;
@@ -160,7 +160,7 @@ public static class Scenes
 		ai.muzzle = Named (name + "Muzzle", enemy).transform;
 		ai.muzzle.gameObject.SetActive (false);
 		ai.hurtsounds = Enumerable.Range (0, 3).Select (i => new AudioClip { name = "Shot" + i }).ToArray ();
-		ai.Playernum = Enumerable.Repeat (0.05f, 15).ToArray ();
+		ai.Playernum = Enumerable.Repeat (3.2f, 15).ToArray ();
 		ai.waypoint_Group = Add<WaypointGroup> (name + "Path");
 		for (int i = 0; i < 4; i++)
 			Named (name + "Point" + i, ai.waypoint_Group.gameObject).transform.position = position + new Vector3 (i < 2 ? -4 : 4, 0, i % 2 == 0 ? -4 : 4);

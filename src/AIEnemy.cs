@@ -65,7 +65,7 @@ public class AIEnemy : MonoBehaviour
     {
         instance = this;
 
-        // Damage per hit comes from the current level. LevelNumber 1 reads Playernum[0]. An unset
+        // Damage a second comes from the current level. LevelNumber 1 reads Playernum[0]. An unset
         // key reads 0, which gives index -1 and throws, so Playernum needs an entry for every
         // level.
         Player_Healthnum = Playernum[PlayerPrefs.GetInt("LevelNumber") - 1];
@@ -170,7 +170,7 @@ public class AIEnemy : MonoBehaviour
         }
         else if (moveDirection.magnitude > 0.5f && Distance > Attack_distance && Playerhit_bullet)
         {
-            Look_Player();
+            // Update has already looked at the player this frame.
         }
         else if ((moveDirection.magnitude > 0.5f) && Distance < Attack_distance)
         {
@@ -279,8 +279,8 @@ public class AIEnemy : MonoBehaviour
     }
 
     /// <summary>
-    /// Damage is applied every frame the Attack state is playing and the ray from Fire_heigh hits
-    /// the player. It is not scaled by time, so total damage depends on the frame rate.
+    /// Damage is applied while the Attack state is playing and the ray from Fire_heigh hits the
+    /// player, at Player_Healthnum a second.
     /// </summary>
     void BulletShoot()
     {
@@ -297,12 +297,12 @@ public class AIEnemy : MonoBehaviour
                     if (hit.transform.gameObject.tag == "Player")
                     {
                         curTime = curTime - Time.deltaTime;
-                        playercontroller.instance.Damage(Player_Healthnum);
+                        playercontroller.instance.Damage(Player_Healthnum * Time.deltaTime);
                     }
                 }
             }
         }
-        if (CheckFire = true)
+        if (CheckFire == true)
         {
             Invoke("Temp", 0f);
         }
@@ -367,7 +367,6 @@ public class AIEnemy : MonoBehaviour
                 int number = UnityEngine.Random.Range(1, hurtsounds.Length);
                 bulletfire.clip = hurtsounds[number];
                 bulletfire.Play();
-                bulletfire.PlayOneShot(bulletfire.clip, 1f);
                 hurtsounds[number] = hurtsounds[0];
                 hurtsounds[0] = bulletfire.clip;
             }

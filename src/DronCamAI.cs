@@ -88,8 +88,8 @@ public class DronCamAI : MonoBehaviour {
         // Uses the drone's own height so only horizontal distance counts.
         enemy_point.y = this.transform.position.y;
         moveDirection = enemy_point - this.transform.position;
-        // Within 0.8 units the next waypoint becomes the target.
-        if (moveDirection.magnitude < 0.8f)
+        // Within 0.8 units the next waypoint becomes the target, until the flight has ended.
+        if (moveDirection.magnitude < 0.8f && !onetime)
         {
             number++;
             currentWaypoint = waypoint_Group.wayPoints[number];

@@ -263,8 +263,9 @@ public class GamePlayManagar : MonoBehaviour
 
 
 
-		// A win needs no "Enemy" or "explosion" tagged objects left and every saved count equal to
-		// its start total. LevelComplete stops this block from running again on later frames.
+		// A win needs no "Enemy" or "explosion" tagged objects left, every saved count equal to its
+		// start total and, on level 3, the task done. LevelComplete stops this block from running
+		// again on later frames.
 		if 
 		(
 			(GameObject.FindGameObjectsWithTag ("Enemy").Length == 0) &&
@@ -281,7 +282,8 @@ public class GamePlayManagar : MonoBehaviour
 			(PlayerPrefs.GetInt ("pulser") == Pulser_Counter) &&
 			(PlayerPrefs.GetInt ("Silencer") == Silencer_Counter) &&
 			(PlayerPrefs.GetInt ("PPH_V1") == PPH_V1_Counter) &&
-			(GameObject.FindGameObjectsWithTag ("explosion").Length == 0) && LevelComplete == false
+			(GameObject.FindGameObjectsWithTag ("explosion").Length == 0) && LevelComplete == false &&
+			(PlayerPrefs.GetInt ("LevelNumber") != 3 || TaskPrefrm.instance.taskdon)
 		)
 		{
 			// Pays out only the first time a level is beaten, and only up to level 15. Replaying

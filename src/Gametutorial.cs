@@ -108,7 +108,7 @@ public class Gametutorial : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("LevelNumber") == 1 && PlayerPrefs.GetString ("Gametutorial") != "false" && OneTimeweapon == false)
 		{
-			FireButton.GetComponent<Animator> ().enabled = false;
+			BombFireButton.GetComponent<Animator> ().enabled = false;
 			GunChangeButton.GetComponent<Animator> ().enabled = true;
 			SwitchweaponBool = true;
 			OneTimeweapon = true;

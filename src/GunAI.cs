@@ -105,13 +105,13 @@ public class GunAI : MonoBehaviour
 
 				if (hit.transform.gameObject.tag == "Player")
 				{
-					// Does damage every frame the player is hit, plus another 0.1 after 0.1
-					// seconds from BulletShoot.
+					// Does Player_Healthnum damage a second while the player is hit, plus another
+					// 0.1 after 0.1 seconds from BulletShoot.
 					Invoke ("BulletShoot", 0.1f);
 					muzzlejet.SetActive (true);
 					Turret.SetActive (true);
 					Turret.transform.LookAt (Target);
-					playercontroller.instance.Damage (Player_Healthnum);
+					playercontroller.instance.Damage (Player_Healthnum * Time.deltaTime);
 				} else
 				{
 					muzzlejet.SetActive (false);

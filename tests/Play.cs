@@ -40,6 +40,16 @@ public abstract class Play
 		Run ("MainMenu LeveSelection_Function " + level, "MainMenu Mission_function mission");
 	}
 
+	/// <summary>The health the player loses over the commands, run with frames of the given step.</summary>
+	protected float LostOver (float step, params string[] commands)
+	{
+		float health = Health, before = Engine.step;
+		Engine.step = step;
+		try { Run (commands); }
+		finally { Engine.step = before; }
+		return health - Health;
+	}
+
 	protected void KillEnemies () => Run ("Enemy1 TakeDamage_Enemy 100", "Enemy2 TakeDamage_Enemy 100", "wait 2");
 	protected void PickAll () => Run ("AmmoBox1 PickUp", "Medkit1 PickUp", "Medkit2 PickUp", "PPHV1 PickUp");
 

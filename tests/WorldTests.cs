@@ -28,6 +28,8 @@ public class WorldTests : Play
 		Assert.True (Health < 100);
 		Run ("wait 2");
 		Assert.Equal ("Cover", State ("Enemy2"));
+		// Another cycle at half the frame rate costs the player as much health.
+		Assert.Equal (100 - Health, LostOver (1f / 32, "wait 7"), 0.5);
 	}
 
 	[Fact]
@@ -43,6 +45,7 @@ public class WorldTests : Play
 		Run ("move Player -12 0 0", "wait 1");
 		Assert.True (Shown ("Turret"));
 		Assert.True (Health < 100);
+		Assert.Equal (LostOver (1f / 64, "wait 1"), LostOver (1f / 32, "wait 1"), 0.5);
 		var aim = Find ("Turret2").transform;
 		Assert.Equal (Quaternion.LookRotation (Find ("Player").transform.position - aim.position).eulerAngles.y, aim.eulerAngles.y, 0.5);
 		Run ("Player Damage 100", "wait 0.1");
@@ -181,6 +184,8 @@ public class WorldTests : Play
 		KillEnemies ();
 		PickAll ();
 		Assert.False (Won);
+		Assert.Equal (2, PlayerPrefs.GetInt ("LevelComplete"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("GameCash"));
 		Run ("enter TaskZone Player");
 		Assert.True (Won);
 		Assert.Equal (3, PlayerPrefs.GetInt ("LevelComplete"));
