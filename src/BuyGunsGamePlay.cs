@@ -21,7 +21,7 @@ public class BuyGunsGamePlay : MonoBehaviour {
         // offered. If none match, GunNumber stays 0 and the pop-up is left as the scene set it.
         for (int i = 0; i < 12; i++)
         {
-            if (PlayerPrefs.GetInt("GameCoins") >= MainMenu.instanec.Price[i] && PlayerPrefs.GetInt("GameCash") >= MainMenu.instanec.Cash[i] && PlayerPrefs.GetString("gunGet" + i) != "true")
+            if (PlayerPrefs.GetInt("GameCoins") >= MainMenu.instance.Price[i] && PlayerPrefs.GetInt("GameCash") >= MainMenu.instance.Cash[i] && PlayerPrefs.GetString("gunGet" + i) != "true")
             {
                 BuyGunPoP.SetActive(true);
                 Buyimage.sprite = BuyGunsSprite[i];
@@ -37,10 +37,10 @@ public class BuyGunsGamePlay : MonoBehaviour {
     public void BuyGuns_Function()
     {
         // Funds are checked again at purchase time because balances may have changed since Start.
-        if (PlayerPrefs.GetInt("GameCoins") >= MainMenu.instanec.Price[GunNumber] && PlayerPrefs.GetInt("GameCash") >= MainMenu.instanec.Cash[GunNumber])
+        if (PlayerPrefs.GetInt("GameCoins") >= MainMenu.instance.Price[GunNumber] && PlayerPrefs.GetInt("GameCash") >= MainMenu.instance.Cash[GunNumber])
         {
-            PlayerPrefs.SetInt("GameCoins", PlayerPrefs.GetInt("GameCoins") - MainMenu.instanec.Price[GunNumber]);
-            PlayerPrefs.SetInt("GameCash", PlayerPrefs.GetInt("GameCash") - MainMenu.instanec.Cash[GunNumber]);
+            PlayerPrefs.SetInt("GameCoins", PlayerPrefs.GetInt("GameCoins") - MainMenu.instance.Price[GunNumber]);
+            PlayerPrefs.SetInt("GameCash", PlayerPrefs.GetInt("GameCash") - MainMenu.instance.Cash[GunNumber]);
             PlayerPrefs.SetString("gunGet" + GunNumber, "true");
             Close();
         }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MainMenu : MonoBehaviour
 {
-		public static MainMenu instanec;
+		public static MainMenu instance;
 		public GameObject Main_Menu;
 		public GameObject Guns_Selection;
 		public GameObject Level_Selection;
@@ -68,7 +68,7 @@ public class MainMenu : MonoBehaviour
 		void Start ()
 		{		
 				// Exposes this menu through a static field for other scripts.
-				instanec=this;
+				instance=this;
 				GunNumber=0;
 				// Resets level and character to the first one on every menu load, so earlier
 				// choices are not kept.
@@ -88,7 +88,7 @@ public class MainMenu : MonoBehaviour
 				} else {
 						Splsh.SetActive (true);
 						// Hides the splash after 2 seconds.
-						Invoke ("ShowSplsh", 2);
+						Invoke ("HideSplash", 2);
 
 				}
 				// Called last so the coin, cash and lock display reflects the values just written.
@@ -789,10 +789,10 @@ public class MainMenu : MonoBehaviour
 		/// <summary>
 		/// Hides the splash; the invoke runs only once.
 		/// </summary>
-		void ShowSplsh ()
+		void HideSplash ()
 		{
 				Splsh.SetActive (false);
-				CancelInvoke ("ShowSplsh");
+				CancelInvoke ("HideSplash");
 		}
 		/// <summary>
 		/// Waits one second before showing the character highlight, giving the character panel time
