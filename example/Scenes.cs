@@ -69,7 +69,7 @@ public static class Scenes
 		Add<Image> ("GamePOP_Screen", manager.GamePOP);
 		manager.MissionButton = Add<Image> ("MissionButton").gameObject;
 		Inspector (manager);
-		Add<Timer> ("Timer").mints = 3;
+		Add<Timer> ("Timer").Minutes = 3;
 
 		var player = Named ("Player");
 		player.tag = "Player";

@@ -94,7 +94,7 @@ public class GamePlayManagar : MonoBehaviour
 
 
 
-	int temp_number;
+	int Enemies_Total;
 
 	AudioSource Buttonclick,FailCompleteSound,MyGamePlaySound;
 
@@ -192,7 +192,7 @@ public class GamePlayManagar : MonoBehaviour
 
 		// Enemy total taken once at start, so enemies spawned later are not counted in the
 		// "killed/total" display.
-		temp_number = GameObject.FindGameObjectsWithTag ("Enemy").Length;
+		Enemies_Total = GameObject.FindGameObjectsWithTag ("Enemy").Length;
 
 
 
@@ -238,11 +238,10 @@ public class GamePlayManagar : MonoBehaviour
 	{
 		// Only the whole seconds are shown, so 3 minutes 7.8 seconds reads "3:7", with no leading
 		// zero.
-		float myfloat = Timer.instance.Second;
-		Spnd_Time.text = Timer.instance.mints.ToString ()+":"+(int)myfloat;
+		Spnd_Time.text = Timer.instance.Minutes.ToString ()+":"+(int)Timer.instance.Second;
 
 
-		Total_Enemy.text = Enemies_Counter + "/" + temp_number;
+		Total_Enemy.text = Enemies_Counter + "/" + Enemies_Total;
 
 
 		// Progress counts come from PlayerPrefs, not from fields here, so whatever writes those
@@ -283,7 +282,7 @@ public class GamePlayManagar : MonoBehaviour
 			(PlayerPrefs.GetInt ("Silencer") == Silencer_Counter) &&
 			(PlayerPrefs.GetInt ("PPH_V1") == PPH_V1_Counter) &&
 			(GameObject.FindGameObjectsWithTag ("explosion").Length == 0) && LevelComplete == false &&
-			(PlayerPrefs.GetInt ("LevelNumber") != 3 || TaskPrefrm.instance.taskdon)
+			(PlayerPrefs.GetInt ("LevelNumber") != 3 || TaskPrefrm.instance.taskDone)
 		)
 		{
 			// Pays out only the first time a level is beaten, and only up to level 15. Replaying
@@ -397,7 +396,7 @@ public class GamePlayManagar : MonoBehaviour
 
 	/// <summary>
 	/// Each level from 1 to 15 does the same thing, except level 3, which also waits for
-	/// TaskPrefrm.instance.taskdon. Any other level number shows nothing, and the win check runs
+	/// TaskPrefrm.instance.taskDone. Any other level number shows nothing, and the win check runs
 	/// again on the next frame.
 	/// </summary>
 	public void Mission_Win ()
@@ -418,7 +417,7 @@ public class GamePlayManagar : MonoBehaviour
 			GameMap.SetActive (false);
 			GameComplete_Function ();
 		}
-		else if (PlayerPrefs.GetInt ("LevelNumber") == 3 && TaskPrefrm.instance.taskdon)
+		else if (PlayerPrefs.GetInt ("LevelNumber") == 3 && TaskPrefrm.instance.taskDone)
 		{
 			LevelComplete = true;
 

@@ -6,21 +6,21 @@ using UnityEngine;
 public class TaskPrefrm : MonoBehaviour
 {
 	[HideInInspector]
-	public bool taskdon;
+	public bool taskDone;
 
 	public static TaskPrefrm instance;
 
 	void Start ()
 	{
 		instance = this;
-		taskdon = false;
+		taskDone = false;
 	}
 
 	private void OnTriggerEnter (Collider other)
 	{
 		if (other.transform.tag == "Player")
 		{
-			taskdon = true;
+			taskDone = true;
 		}
 	}
 }

@@ -1,11 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts the mission time down from mints:Second and shows the time-up screen once at 0:0.
+/// Counts the mission time down from Minutes:Second and shows the time-up screen once at 0:0.
 /// </summary>
 public class Timer : MonoBehaviour
 {
-	public int mints;
+	public int Minutes;
 	public float Second;
 
 	bool timeUp;
@@ -26,12 +26,12 @@ public class Timer : MonoBehaviour
 			return;
 		}
 		Second -= Time.deltaTime;
-		if (Second <= 0 && mints > 0)
+		if (Second <= 0 && Minutes > 0)
 		{
-			mints--;
+			Minutes--;
 			Second += 60;
 		}
-		if (Second <= 0 && mints == 0)
+		if (Second <= 0 && Minutes == 0)
 		{
 			Second = 0;
 			timeUp = true;
