@@ -41,19 +41,19 @@ public class AIEnemy : MonoBehaviour
     private float cur_EnemyHealth;
     private float Player_Healthnum;
 
-    private int number;
+    private int waypointNumber;
 
     private bool Enemy_die;
 
     private Vector3 moveDirection;
-    private Vector3 enemy_point;
+    private Vector3 waypointPosition;
     private Vector3 lastVisibleTargetPosition;
     private Vector3 direction;
 
     private Animator Enemy_control;
     private AudioSource bullet_Hit, bulletfire;
 
-    private CapsuleCollider[] temCollider;
+    private CapsuleCollider[] capsuleColliders;
 
     public float[] Playernum;
 
@@ -117,12 +117,12 @@ public class AIEnemy : MonoBehaviour
         // keeps a zero vector, so it only reaches the "< 0.5" branches.
         if (PatrolingWalk && !Playerhit_bullet)
         {
-            currentWaypoint = waypoint_Group.wayPoints[number];
+            currentWaypoint = waypoint_Group.wayPoints[waypointNumber];
 
-            enemy_point = currentWaypoint.position;
-            enemy_point.y = transform.position.y;
+            waypointPosition = currentWaypoint.position;
+            waypointPosition.y = transform.position.y;
 
-            moveDirection = enemy_point - transform.position;
+            moveDirection = waypointPosition - transform.position;
         }
         if (Distance > lookAtDistance && !PatrolingWalk && !Playerhit_bullet)
         {
@@ -132,13 +132,12 @@ public class AIEnemy : MonoBehaviour
         // its maximum, so truncating gives 0 to 3. The group must hold at least four waypoints.
         if (moveDirection.magnitude < 0.5f && Distance > lookAtDistance && PatrolingWalk)
         {
-            float num = UnityEngine.Random.Range(0f, 3f);
-           number = (int)num;
-            currentWaypoint = waypoint_Group.wayPoints[number];
+            waypointNumber = (int)UnityEngine.Random.Range(0f, 3f);
+            currentWaypoint = waypoint_Group.wayPoints[waypointNumber];
         }
         else if (moveDirection.magnitude > 0.5f && Distance > Attack_distance && !Playerhit_bullet)
         {
-            Quaternion rotation = Quaternion.LookRotation(enemy_point - transform.position);
+            Quaternion rotation = Quaternion.LookRotation(waypointPosition - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, rotation, (Time.deltaTime * dampingLook));         
             character.Move(moveDirection.normalized * patrolSpeed * Time.deltaTime);                  
             // Inside lookAtDistance the enemy runs and patrolSpeed is overwritten with RunSpeed.
@@ -211,8 +210,8 @@ public class AIEnemy : MonoBehaviour
                 }
                 if (curTime < 0)
                 {
-                    // Drops any pending Temp invocation so no muzzle flash starts during the
-                    // pause.
+                    // Drops any pending StartMuzzleFlash invocation so no muzzle flash starts
+                    // during the pause.
                     CancelInvoke();
                     StopCoroutine(flashthemuzzle());
                     Enemy_control.speed = 0f;
@@ -237,18 +236,16 @@ public class AIEnemy : MonoBehaviour
     /// <summary>
     /// Casts from Look_heigh above the pivot toward the target's pivot, with no length limit. A
     /// Player hit means attack. Any other hit means cover. No hit leaves the animator as it is. The
-    /// first hit's tag is kept in temp for the muzzle sound.
+    /// first hit's tag is kept in hitTag for the muzzle sound.
     /// </summary>
     public void Look_Player()
     {
         RaycastHit hit;
-        Vector3 startpoint = transform.position;
-        Vector3 endpoint = Target.transform.position;
-        Vector3 lookDirection = endpoint - startpoint;
+        Vector3 lookDirection = Target.position - transform.position;
         if (Physics.Raycast(transform.position + (Vector3.up * Look_heigh), lookDirection, out hit))
         {
             Debug.DrawRay(transform.position + Vector3.up * Look_heigh, lookDirection, Color.red);
-            temp = hit.transform.gameObject.tag;
+            hitTag = hit.transform.gameObject.tag;
             if (hit.transform.gameObject.tag == "Player")
             {
                 // direction.y is zeroed and the euler angles are rebuilt so the enemy only turns
@@ -289,9 +286,7 @@ public class AIEnemy : MonoBehaviour
             if (Enemy_control.GetCurrentAnimatorStateInfo(0).IsName("Attack"))
             {
                 RaycastHit hit;
-                Vector3 startpoint = transform.position;
-                Vector3 endpoint = Target.transform.position;
-                Vector3 direction = endpoint - startpoint;
+                Vector3 direction = Target.position - transform.position;
                 if (Physics.Raycast(transform.position + (Vector3.up * Fire_heigh), direction, out hit))
                 {
                     if (hit.transform.gameObject.tag == "Player")
@@ -304,11 +299,11 @@ public class AIEnemy : MonoBehaviour
         }
         if (CheckFire == true)
         {
-            Invoke("Temp", 0f);
+            Invoke("StartMuzzleFlash", 0f);
         }
         else
         {
-            Invoke("Temp", 1f);
+            Invoke("StartMuzzleFlash", 1f);
             CheckFire = false;
         }
 
@@ -324,10 +319,10 @@ public class AIEnemy : MonoBehaviour
         bullet_Hit.Play();
         if (cur_EnemyHealth <= 0f && !Enemy_die)
         {
-            temCollider = gameObject.GetComponents<CapsuleCollider>();
-            for (int i = 0; i < temCollider.Length; i++)
+            capsuleColliders = gameObject.GetComponents<CapsuleCollider>();
+            for (int i = 0; i < capsuleColliders.Length; i++)
             {
-                temCollider[i].enabled = false;
+                capsuleColliders[i].enabled = false;
             }
             Enemy_control.speed = 1;
             Enemy_control.SetBool("Idle", false);
@@ -344,11 +339,11 @@ public class AIEnemy : MonoBehaviour
         }
     }
     bool CheckFire;
-    string temp;
+    string hitTag;
     /// <summary>
     /// CancelInvoke clears every pending invocation on this component, not only this one.
     /// </summary>
-    void Temp()
+    void StartMuzzleFlash()
     {       
         StartCoroutine(flashthemuzzle());
         CancelInvoke();
@@ -359,7 +354,7 @@ public class AIEnemy : MonoBehaviour
     /// </summary>
     IEnumerator flashthemuzzle()
     {  
-        if (temp == "Player")
+        if (hitTag == "Player")
         {               
             if (Enemy_control.GetCurrentAnimatorStateInfo(0).IsName("Attack") && !playercontroller.instance.Playerdie && bulletfire.isPlaying == false)
             {

@@ -88,9 +88,7 @@ public class GunAI : MonoBehaviour
 
 			//Find where my target is
 			RaycastHit hit;
-			Vector3 p1 = transform.position;
-			Vector3 p2 = Target.transform.position;
-			Vector3 rayDirection = p2 - p1;
+			Vector3 rayDirection = Target.position - transform.position;
 
 
 
