@@ -18,7 +18,7 @@ public class DronCamAI : MonoBehaviour {
     private Transform currentWaypoint;
 
     [HideInInspector]
-    Vector3 enemy_point;
+    Vector3 waypointPosition;
 
     [HideInInspector]
     private Vector3 lastVisibleTargetPosition;
@@ -33,12 +33,12 @@ public class DronCamAI : MonoBehaviour {
     public float speed;
     public float rotationSpeed;
 
-    int number = 0;
+    int waypointNumber = 0;
     private bool Loop = false;
     private bool onetime = false;
 
-    Color tempColor;
-    private float num;
+    Color fadeColor;
+    private float fadeAlpha;
 
     public Image BlackScreen;
     AudioSource MyGamePlaySound;
@@ -49,8 +49,8 @@ public class DronCamAI : MonoBehaviour {
     /// </summary>
     private void OnEnable()
     {
-        number = 0;
-        num = 0;
+        waypointNumber = 0;
+        fadeAlpha = 0;
         Loop = false;
         onetime = false;
         SkipButton.SetActive(true);
@@ -72,32 +72,32 @@ public class DronCamAI : MonoBehaviour {
 	void Update () {
 		// Alpha rises with elapsed time, so the black screen goes from clear to opaque in about
 		// one second.
-		if(Loop && num<=1)
+		if(Loop && fadeAlpha<=1)
 		{
-			num += Time.deltaTime;
-			tempColor.a = num;
-			BlackScreen.color = tempColor;
+			fadeAlpha += Time.deltaTime;
+			fadeColor.a = fadeAlpha;
+			BlackScreen.color = fadeColor;
 		}
-		if (Loop && num>=1) {
+		if (Loop && fadeAlpha>=1) {
 			Blackimage.SetActive (false);
 			Loop = false;
 		}
 
-        currentWaypoint = waypoint_Group.wayPoints[number];
-        enemy_point = currentWaypoint.position;
+        currentWaypoint = waypoint_Group.wayPoints[waypointNumber];
+        waypointPosition = currentWaypoint.position;
         // Uses the drone's own height so only horizontal distance counts.
-        enemy_point.y = this.transform.position.y;
-        moveDirection = enemy_point - this.transform.position;
+        waypointPosition.y = this.transform.position.y;
+        moveDirection = waypointPosition - this.transform.position;
         // Within 0.8 units the next waypoint becomes the target, until the flight has ended.
         if (moveDirection.magnitude < 0.8f && !onetime)
         {
-            number++;
-            currentWaypoint = waypoint_Group.wayPoints[number];
+            waypointNumber++;
+            currentWaypoint = waypoint_Group.wayPoints[waypointNumber];
         }
 
         // Index counter - 1 is reached on arriving at waypoint counter - 2; onetime keeps this
         // from running twice and stops the flight below.
-        if (number == Cam_waypoints.instance.counter - 1 && !onetime)
+        if (waypointNumber == Cam_waypoints.instance.counter - 1 && !onetime)
         {
 			Blackimage.SetActive (true);
 			SkipButton.SetActive (false);

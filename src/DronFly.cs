@@ -19,29 +19,29 @@ public class DronFly : MonoBehaviour {
 
 	public static DronFly instance;
 	public Image BlackScreen;
-	Color tempColor;
-	float number;
+	Color fadeColor;
+	float fadeAlpha;
 
 	// Use this for initialization
 	void Start () {
 		instance = this;
         HideGun = false;
-		number = 0;
+		fadeAlpha = 0;
     }
 	
 	// Update is called once per frame
 	void Update () {
-		// number is reset after each fade so a later blackScreenOn fades again.
-		if(screen && number<=1)
+		// fadeAlpha is reset after each fade so a later blackScreenOn fades again.
+		if(screen && fadeAlpha<=1)
 		{
-			number += Time.deltaTime;
-			tempColor.a = number;
-			BlackScreen.color = tempColor;
+			fadeAlpha += Time.deltaTime;
+			fadeColor.a = fadeAlpha;
+			BlackScreen.color = fadeColor;
 		}
-		if (screen && number >= 1) {
+		if (screen && fadeAlpha >= 1) {
 			Blackimage.SetActive (false);
 			screen = false;
-			number = 0f;
+			fadeAlpha = 0f;
 		}
 	}
 
