@@ -16,10 +16,10 @@ public class DoorOpen : MonoBehaviour {
     /// Opens both gates only for a Player-tagged collider, only on level 1, and only when this
     /// trigger is within 10 units of the left gate.
     /// </summary>
-    private void OnTriggerEnter(Collider otherOject)
+    private void OnTriggerEnter(Collider otherObject)
     {
         float dist = Vector3.Distance(LeftGate.transform.position, gameObject.transform.position);
-        if (otherOject.transform.tag == "Player" && PlayerPrefs.GetInt("LevelNumber")==1 && dist < 10)
+        if (otherObject.transform.tag == "Player" && PlayerPrefs.GetInt("LevelNumber")==1 && dist < 10)
         {
             LeftGate.GetComponent<Animator>().enabled = true;
             RightGate.GetComponent<Animator>().enabled = true;

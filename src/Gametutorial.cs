@@ -21,7 +21,7 @@ public class Gametutorial : MonoBehaviour
 	/// <summary>
 	/// One-shot guards, so each step runs once even if its button is pressed again.
 	/// </summary>
-	bool oneTimeObjective,OneTimeBomb,BolstBlast,OneTimeweapon,OnetimeDrone,OneTimeZoom,oneTimeJoystick;
+	bool oneTimeObjective,OneTimeBomb,OneTimeBlast,OneTimeweapon,OnetimeDrone,OneTimeZoom,oneTimeJoystick;
 
 	public static Gametutorial instance;
 	void Start ()
@@ -52,7 +52,7 @@ public class Gametutorial : MonoBehaviour
 
 		oneTimeObjective = false;
 		OneTimeBomb = false;
-		BolstBlast = false;
+		OneTimeBlast = false;
 		OneTimeweapon = false;
 		OnetimeDrone = false;
 		OneTimeZoom = false;
@@ -92,12 +92,12 @@ public class Gametutorial : MonoBehaviour
 	/// </summary>
 	public void BombBlast_Image ()
 	{
-		if (PlayerPrefs.GetInt ("LevelNumber") == 1 && PlayerPrefs.GetString ("Gametutorial") != "false" && BolstBlast == false)
+		if (PlayerPrefs.GetInt ("LevelNumber") == 1 && PlayerPrefs.GetString ("Gametutorial") != "false" && OneTimeBlast == false)
 		{
 			FireButton.GetComponent<Animator> ().enabled = false;
 			BombFireButton.GetComponent<Animator> ().enabled = true;
 			BombBlast = true;
-			BolstBlast = true;
+			OneTimeBlast = true;
 			BombBlastImage.SetActive (true);
 			BombPlantImage.SetActive (false);
 		}

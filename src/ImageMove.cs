@@ -9,9 +9,9 @@ public class ImageMove : MonoBehaviour {
     /// <summary>
     /// Static, so the picture index survives scene reloads and advances each time the flag is set.
     /// </summary>
-    static int Tempnumber;
+    static int PictureNumber;
 	public Transform [] Mybutton ;
-	Vector3 firstpoint ;
+	Vector3 targetPoint ;
 	Vector3 Pos ;
 	public float speed ;
 	float sensitivity=6;
@@ -20,24 +20,24 @@ public class ImageMove : MonoBehaviour {
         // Assumes the level object has at least 15 children and Mybutton has at least 15 slots.
         for (int i = 0; i < 15; i++)
         {
-            Mybutton[i] = level.transform.GetChild(i).transform;
+            Mybutton[i] = level.transform.GetChild(i);
         }
         if (PlayerPrefs.GetString("NextImage") == "true")
         {
-            Tempnumber++;
+            PictureNumber++;
             // Only pictures 0 to 14 exist, so after the last one it wraps to the first.
-            if (Tempnumber > 14)
+            if (PictureNumber > 14)
             {
-                Tempnumber = 0;
+                PictureNumber = 0;
             }
-            firstpoint = Mybutton[Tempnumber].transform.position;
+            targetPoint = Mybutton[PictureNumber].position;
             // Clears the flag so the next load starts from the first picture unless it is set
             // again.
             PlayerPrefs.SetString("NextImage", "false");
         }
         else
         {
-            firstpoint = Mybutton[0].transform.position;
+            targetPoint = Mybutton[0].position;
         }
 
 	}
@@ -45,7 +45,7 @@ public class ImageMove : MonoBehaviour {
 	void Update () {
 		// Moves at most speed*deltaTime per frame, so with speed 10 at 60 fps it covers about 0.17
 		// units a frame.
-		transform.position= Vector3.MoveTowards(transform.position,firstpoint,speed*Time.deltaTime); 
+		transform.position= Vector3.MoveTowards(transform.position,targetPoint,speed*Time.deltaTime); 
 	}
 
 	/// <summary>
@@ -53,7 +53,7 @@ public class ImageMove : MonoBehaviour {
 	/// </summary>
 	public void changePostion(int num){
 
-		firstpoint=Mybutton[num-1].transform.position;
+		targetPoint=Mybutton[num-1].position;
 
 
 	}

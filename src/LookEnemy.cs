@@ -6,7 +6,7 @@ using UnityEngine;
 public class LookEnemy : MonoBehaviour
 {
 		public Transform[] Enemies;
-		GameObject[] temp;
+		GameObject[] enemyObjects;
 		float rotationSpeed;
 		Vector3 directionToTarget;
 		// Use this for initialization
@@ -17,8 +17,8 @@ public class LookEnemy : MonoBehaviour
 				// ones are skipped.
 				Enemies = new Transform[GameObject.FindGameObjectsWithTag ("Enemy").Length];
 				for (int i = 0; i < GameObject.FindGameObjectsWithTag ("Enemy").Length; i++) {
-						temp = GameObject.FindGameObjectsWithTag ("Enemy");
-						Enemies [i] = temp [i].transform;
+						enemyObjects = GameObject.FindGameObjectsWithTag ("Enemy");
+						Enemies [i] = enemyObjects [i].transform;
 
 				}
 		}
